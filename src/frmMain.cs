@@ -610,7 +610,7 @@ namespace FontViewer {
 			this.Name = "frmMain";
 			this.Text = "Shampolyon";
 			this.Load += new System.EventHandler(this.Form1_Load);
-			this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.frmMain_MouseEnter);
+			this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.frmMain_MouseWheel);
 			this.MouseEnter += new System.EventHandler(this.frmMain_MouseEnter);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
 			this.Resize += new System.EventHandler(this.Form1_Resize);
