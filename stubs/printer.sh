@@ -2,7 +2,7 @@
 # Stand-in for a printer: starts CUPS (cupsd) when it is not running and makes "PDF" the default
 # printer, a cups-pdf queue that writes each printed document as a PDF file into ~/PDF of the user
 # who printed it (/root/PDF as root).
-pgrep -x cupsd > /dev/null || cupsd
-until lpstat -r > /dev/null 2>&1; do sleep 0.2; done
+lpstat -r | grep -q "^scheduler is running" || cupsd
+until lpstat -r | grep -q "^scheduler is running"; do sleep 0.2; done
 lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
 lpoptions -d PDF > /dev/null

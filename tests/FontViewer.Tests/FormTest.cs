@@ -37,6 +37,26 @@ namespace FontViewer.Tests {
 			this.Find<ToolStrip>("toolStrip").Items[button].PerformClick();
 		}
 
+		/// <summary>Clicks a toolbar button that opens a modal box, and closes the box once it shows.</summary>
+		protected Form ClickForBox(string button) {
+			Form shown = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate {
+				foreach (Form box in Application.OpenForms) {
+					if (box != this.form && box.Visible) {
+						timer.Stop();
+						shown = box;
+						box.Close();
+						return;
+					}
+				}
+			};
+			timer.Start();
+			this.Click(button);
+			return shown;
+		}
+
 		protected FieldInfo Field(string name) {
 			return typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
 		}

@@ -57,6 +57,13 @@ namespace FontViewer.Tests {
 		}
 
 		[Fact]
+		public void PreviewAndPageSetupOpenOnTheDocument() {
+			object document = this.Field("docPrint").GetValue(this.form);
+			Assert.Same(document, ((PrintPreviewDialog)this.ClickForBox("toolStripPrintPreview")).Document);
+			Assert.NotNull(this.ClickForBox("toolStripPrinterSetting"));
+		}
+
+		[Fact]
 		public void PrintingIsOnlyForTheTextAndCompareTabs() {
 			TabControl tabs = this.Find<TabControl>("tabFunctions");
 			ToolStripItemCollection buttons = this.Find<ToolStrip>("toolStrip").Items;

@@ -59,24 +59,11 @@ namespace FontViewer.Tests {
 
 		[Fact]
 		public void VersionBoxNamesTheProductAndItsVersion() {
-			string shown = null;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate {
-				foreach (Form box in Application.OpenForms) {
-					if (box != this.form) {
-						timer.Stop();
-						shown = box.Text;
-						foreach (FieldInfo field in box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)) {
-							shown += " " + field.GetValue(box);
-						}
-						box.Close();
-						return;
-					}
-				}
-			};
-			timer.Start();
-			this.Click("toolStripVersion");
+			Form box = this.ClickForBox("toolStripVersion");
+			string shown = box.Text;
+			foreach (FieldInfo field in box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)) {
+				shown += " " + field.GetValue(box);
+			}
 			string version = typeof(frmMain).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
 			Assert.Contains("Shampolyonのバージョン情報", shown);
 			Assert.Contains("Shampolyon ver." + version, shown);
