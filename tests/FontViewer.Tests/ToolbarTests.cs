@@ -13,12 +13,15 @@ namespace FontViewer.Tests {
 	public class ToolbarTests : FormTest {
 		private string log;
 
-		public ToolbarTests() {
+		static ToolbarTests() {
 			string top = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(top, "stubs"))) {
 				top = Path.GetDirectoryName(top);
 			}
 			Environment.SetEnvironmentVariable("PATH", Path.Combine(top, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+		}
+
+		public ToolbarTests() {
 			this.log = Path.Combine(this.folder, "stubs.log");
 			Environment.SetEnvironmentVariable("STUBS_LOG", this.log);
 		}
