@@ -678,6 +678,7 @@ namespace FontViewer {
 			InstalledFontCollection fonts = new InstalledFontCollection();
 			FontFamily[] fs = fonts.Families;
 			this.lstFontName.Items.Clear();
+			this.compareList.Clear();
 
 			for (int i = 0; i < fs.Length; i++) {
 				// Families without a Regular style are skipped because the 1-point probe font
@@ -883,8 +884,8 @@ namespace FontViewer {
 				this.lstFontCompare.Hide();
 				for (int i = 0; i < this.compareList.Count; i++) {
 					this.lstFontCompare.Items.Add(this.lstFontName.Items[(int)this.compareList[i]]);
-					// This relies on lstFontName still holding the same sorted items; changing the
-					// charset filter changes the indices.
+					// LoadFonts empties compareList, since changing the charset filter changes the
+					// indices.
 					this.lstFontName.SetSelected((int)this.compareList[i], true);
 				}
 				this.lstFontCompare.Show();
@@ -920,7 +921,8 @@ namespace FontViewer {
 			if (this.bmpKeyboard == null) {
 				this.bmpKeyboard = new Bitmap(Width, this.kS * 4 + 4);
 			}
-			if (this.bmpKeyboard.Width != Width | this.bmpKeyboard.Height != kS * 4) {
+			if (this.bmpKeyboard.Width != Width | this.bmpKeyboard.Height != kS * 4 + 4) {
+				this.bmpKeyboard.Dispose();
 				this.bmpKeyboard = new Bitmap(Width, kS * 4 + 4);
 			}
 			if (sender.Height != kS * 4 + 4) {
@@ -951,7 +953,7 @@ namespace FontViewer {
 				}
 				this.DrawButton(g, x, y, this.kS, false);
 				if (this.lstFontName.Text == "") {
-					return;
+					break;
 				}
 				// The label is inset 4 pixels and uses the same half-key shift per row as
 				// DrawButton.
@@ -1045,6 +1047,7 @@ namespace FontViewer {
 			}
 			Graphics g = pctKeyboard.CreateGraphics();
 			this.DrawButton(g, x, y, this.kS, true);
+			g.Dispose();
 			this.txtKeyboard.SelectedText = text[x + yStartNum[y]].ToString();
 
 		}
@@ -1149,16 +1152,16 @@ namespace FontViewer {
 				return;
 			}
 
-			// Layout is skipped while the grid is narrower than two cells, and while it has zero
+			// Layout is skipped while the tab is narrower than two cells, and while it has zero
 			// height or width.
-			if (this.pctCharset.Width / this.tbCharcodeSize.Value - 1 == 0) {
+			if (this.tabCharset.ClientSize.Width / this.tbCharcodeSize.Value - 1 == 0) {
 				return;
 			}
 
-			if (this.pctCharset.Height == 0) {
+			if (this.tabCharset.ClientSize.Height == 0) {
 				return;
 			}
-			if (this.pctCharset.Width == 0) {
+			if (this.tabCharset.ClientSize.Width == 0) {
 				return;
 			}
 			this.pctCharset.Height = this.tabCharset.ClientSize.Height - this.tbCharcodeSize.Height - this.txtCharsetPreview.Height - this.splitter2.Height;
@@ -1189,7 +1192,7 @@ namespace FontViewer {
 			int x, y;
 			int BoxPerRaw = 16;
 			int Size = this.tbCharcodeSize.Value;
-			x = 16;
+			x = Size;
 
 			int StartPosition = System.Windows.Forms.TextRenderer.MeasureText("E0FF", new Font(this.Font.Name, (int)(Size / 2))).Width;
 
@@ -1200,7 +1203,7 @@ namespace FontViewer {
 			if (e.X >= BoxPerRaw * Size + StartPosition) {
 				return;
 			}
-			// Clicks in the top 16 pixels are treated as the header row and ignored.
+			// Clicks in the header row, one cell high, are ignored.
 			if (e.Y < x) {
 				return;
 			}
@@ -1350,7 +1353,7 @@ namespace FontViewer {
 					y = e.MarginBounds.Top;
 
 					//描画ループ
-					while (e.MarginBounds.Bottom > y + this.txtBoxView.Font.Height && this.printingPosition < str.Length) {
+					while ((y == e.MarginBounds.Top || e.MarginBounds.Bottom > y + this.txtBoxView.Font.Height) && this.printingPosition < str.Length) {
 
 						//描画する文字列の取得(切索)
 						StringPrintArea = "";
@@ -1365,7 +1368,7 @@ namespace FontViewer {
 							}
 
 							//改行するかチェック
-							if (e.Graphics.MeasureString(StringPrintArea, this.txtBoxView.Font).Width > e.MarginBounds.Width) {
+							if (StringPrintArea.Length > 1 && e.Graphics.MeasureString(StringPrintArea, this.txtBoxView.Font).Width > e.MarginBounds.Width) {
 								//この文字を入れると、改行されるので、伸ばすのやめる
 								StringPrintArea = StringPrintArea.Substring(0, StringPrintArea.Length - 1);
 								break;
@@ -1394,14 +1397,17 @@ namespace FontViewer {
 
 					//印刷エリアに収まりあれば、印刷
 					while (e.MarginBounds.Bottom > y + TextBoxFont.Height && this.printingPosition < this.lstFontCompare.Items.Count) {
+						TextBoxFont.Dispose();
 						TextBoxFont = new Font(this.lstFontCompare.Font.Name, 16.0f);
 						e.Graphics.DrawString(this.lstFontCompare.Items[this.printingPosition].ToString(), TextBoxFont, Brushes.Black, x, y);
 						y = y + (int)TextBoxFont.GetHeight(e.Graphics);
+						TextBoxFont.Dispose();
 						TextBoxFont = new Font(this.lstFontCompare.Items[this.printingPosition].ToString(), 24.0f);
 						e.Graphics.DrawString(this.txtWord.Text, TextBoxFont, Brushes.Black, x, y);
 						y = y + (int)TextBoxFont.GetHeight(e.Graphics);
 						this.printingPosition++;
 					}
+					TextBoxFont.Dispose();
 					if (this.printingPosition >= this.lstFontCompare.Items.Count) {
 						e.HasMorePages = false;
 						this.printingPosition = 0;

@@ -33,6 +33,15 @@ namespace FontViewer.Tests {
 		}
 
 		[Fact]
+		public void ANewFilterDropsTheChoice() {
+			this.tabs.SelectedIndex = 0;
+			// libgdiplus reports no font as ANSI, so this filter empties the list.
+			this.Find<ComboBox>("cmbFontType").SelectedIndex = 1;
+			this.tabs.SelectedIndex = 2;
+			Assert.Empty(this.compared.Items);
+		}
+
+		[Fact]
 		public void DoubleClickCopiesTheComparedFontOnly() {
 			this.compared.SelectedIndex = 1;
 			Raise(this.compared, "OnDoubleClick", EventArgs.Empty);

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
@@ -42,6 +43,21 @@ namespace FontViewer.Tests {
 			Assert.True(pages.Length > 1);
 			Assert.Equal(80, pages.Sum());
 			Assert.Equal(pages, this.Print());
+		}
+
+		[Fact]
+		public void TextTabPrintsACharacterLargerThanTheMarginsOnAPageOfItsOwn() {
+			this.Find<ListBox>("lstFontName").SelectedItem = "DejaVu Sans";
+			TrackBar size = this.Find<TrackBar>("trbFontSize");
+			size.Value = size.Maximum;
+			Raise(size, "OnScroll", EventArgs.Empty);
+			this.Find<TextBox>("txtBoxView").Text = "WW";
+			PrintDocument document = (PrintDocument)this.Field("docPrint").GetValue(this.form);
+			document.DefaultPageSettings.Margins = new Margins(100, 100, 200, 200);
+			int pages = 0;
+			// Cancels a run that would never end.
+			document.PrintPage += (sender, e) => e.Cancel = ++pages > 4;
+			Assert.Equal(new int[] { 1, 1 }, this.Print());
 		}
 
 		[Fact]
