@@ -48,7 +48,7 @@ namespace FontViewer {
 		private System.ComponentModel.IContainer components;
 
 		private bool onTheShift = false;
-		private int kS = 0;
+		private int keySize = 0;
 		private System.Windows.Forms.TrackBar tbPicFontSize;
 		private System.Windows.Forms.TabPage tabCharset;
 		private System.Windows.Forms.TextBox txtCharsetPreview;
@@ -916,19 +916,19 @@ namespace FontViewer {
 			Font TextBoxFont = new Font(this.lstFontName.Text, this.tbPicFontSize.Value);
 
 			// Key size is one and a half line heights of the chosen font, and every hit test in
-			// pctKeyboard_MouseDown relies on this same kS.
-			this.kS = (int)Math.Round(TextBoxFont.GetHeight() * 1.5);
+			// pctKeyboard_MouseDown relies on this same keySize.
+			this.keySize = (int)Math.Round(TextBoxFont.GetHeight() * 1.5);
 			if (this.bmpKeyboard == null) {
-				this.bmpKeyboard = new Bitmap(Width, this.kS * 4 + 4);
+				this.bmpKeyboard = new Bitmap(Width, this.keySize * 4 + 4);
 			}
-			if (this.bmpKeyboard.Width != Width | this.bmpKeyboard.Height != kS * 4 + 4) {
+			if (this.bmpKeyboard.Width != Width | this.bmpKeyboard.Height != this.keySize * 4 + 4) {
 				this.bmpKeyboard.Dispose();
-				this.bmpKeyboard = new Bitmap(Width, kS * 4 + 4);
+				this.bmpKeyboard = new Bitmap(Width, this.keySize * 4 + 4);
 			}
-			if (sender.Height != kS * 4 + 4) {
+			if (sender.Height != this.keySize * 4 + 4) {
 				// The picture box is resized to four rows plus a 4-pixel border, which moves the
 				// input box below it on the next layout pass.
-				sender.Height = kS * 4 + 4;
+				sender.Height = this.keySize * 4 + 4;
 			}
 			Graphics g = Graphics.FromImage(this.bmpKeyboard);
 			g.FillRectangle(new SolidBrush(System.Drawing.SystemColors.Control), 0, 0, Width, Height);
@@ -951,13 +951,13 @@ namespace FontViewer {
 					y++;
 					continue;
 				}
-				this.DrawButton(g, x, y, this.kS, false);
+				this.DrawButton(g, x, y, this.keySize, false);
 				if (this.lstFontName.Text == "") {
 					break;
 				}
 				// The label is inset 4 pixels and uses the same half-key shift per row as
 				// DrawButton.
-				g.DrawString(n.ToString(), TextBoxFont, new SolidBrush(System.Drawing.SystemColors.ControlText), x * this.kS + y * this.kS / 2 + 4, y * this.kS + 4);
+				g.DrawString(n.ToString(), TextBoxFont, new SolidBrush(System.Drawing.SystemColors.ControlText), x * this.keySize + y * this.keySize / 2 + 4, y * this.keySize + 4);
 				x++;
 			}
 			g.Dispose();
@@ -1029,15 +1029,15 @@ namespace FontViewer {
 			}
 
 			// Each row is shifted right by half a key per row, so the column is found after
-			// removing that shift; with kS 30, a click at (100, 40) gives row 1 and column (100 -
-			// 15) / 30 = 2.
-			int y = e.Y / this.kS;
-			int x = (e.X - y * this.kS / 2) / this.kS;
+			// removing that shift; with keySize 30, a click at (100, 40) gives row 1 and column
+			// (100 - 15) / 30 = 2.
+			int y = e.Y / this.keySize;
+			int x = (e.X - y * this.keySize / 2) / this.keySize;
 			//そもそもボタンじゃなかったら終了
-			if (e.X <= y * this.kS / 2) {
+			if (e.X <= y * this.keySize / 2) {
 				return;
 			}
-			if (e.Y >= 4 * this.kS) {
+			if (e.Y >= 4 * this.keySize) {
 				return;
 			}
 			// The "- 1" skips the '\n' slot at the end of each row, so a click past the last key
@@ -1046,7 +1046,7 @@ namespace FontViewer {
 				return;
 			}
 			Graphics g = pctKeyboard.CreateGraphics();
-			this.DrawButton(g, x, y, this.kS, true);
+			this.DrawButton(g, x, y, this.keySize, true);
 			g.Dispose();
 			this.txtKeyboard.SelectedText = text[x + yStartNum[y]].ToString();
 

@@ -4,7 +4,7 @@ using Xunit;
 namespace FontViewer.Tests {
 	public class KeyboardTests : FormTest {
 		private void ClickKey(int row, double column) {
-			int key = (int)this.Field("kS").GetValue(this.form);
+			int key = (int)this.Field("keySize").GetValue(this.form);
 			Raise(this.Find<PictureBox>("pctKeyboard"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)((column + 0.5) * key) + row * key / 2, row * key + key / 2, 0));
 		}
 
