@@ -1109,7 +1109,7 @@ namespace FontViewer {
 
 		private void DrawCharKeyboard(Graphics g, int width, int height, int Size) {
 			int x, y;
-			int BoxPerRaw = 16;
+			int BoxPerRow = 16;
 			int i, CharCodeOffsetMod;
 			// Row 0 is the hex column header, so code rows are drawn one row down and use (y - 1);
 			// one extra row is drawn so a partly scrolled row fills the bottom edge.
@@ -1125,21 +1125,21 @@ namespace FontViewer {
 			x = 0;
 			y = 0;
 			for (y = 0; y < RowsPerScreen + 1; y++) {
-				for (x = 0; x < BoxPerRaw; x++) {
-					if (i * BoxPerRaw +  y * BoxPerRaw + x > 0x1000F) {
+				for (x = 0; x < BoxPerRow; x++) {
+					if (i * BoxPerRow +  y * BoxPerRow + x > 0x1000F) {
 						break;
 					}
-					DrawCharButton(g, x * Size + StartPosition, y * Size - CharCodeOffsetMod, Size, false, i * BoxPerRaw + (y - 1) * BoxPerRaw + x);
+					DrawCharButton(g, x * Size + StartPosition, y * Size - CharCodeOffsetMod, Size, false, i * BoxPerRow + (y - 1) * BoxPerRow + x);
 				}
 			}
 			// The row labels and the header are painted after the cells so they cover cells that
 			// scroll under them.
 			g.FillRectangle(SystemBrushes.Highlight, new Rectangle(0, 0, StartPosition, this.pctCharset.Height));
 			for (y = 1; y < RowsPerScreen + 1; y++) {
-				if (i * BoxPerRaw + (y - 1) * BoxPerRaw > 0xFFFF) {
+				if (i * BoxPerRow + (y - 1) * BoxPerRow > 0xFFFF) {
 					break;
 				}
-				g.DrawString(Convert.ToString(i * BoxPerRaw + (y - 1) * BoxPerRaw, 16).ToUpper(), new Font(this.Font.Name, (int)(Size / 2)), SystemBrushes.HighlightText, new PointF(0, y * Size - CharCodeOffsetMod));
+				g.DrawString(Convert.ToString(i * BoxPerRow + (y - 1) * BoxPerRow, 16).ToUpper(), new Font(this.Font.Name, (int)(Size / 2)), SystemBrushes.HighlightText, new PointF(0, y * Size - CharCodeOffsetMod));
 			}
 			g.FillRectangle(SystemBrushes.Highlight, new Rectangle(0, 0, Size * 16 + StartPosition, Size));
 			for (x = 0; x < 16; x++) {
@@ -1190,7 +1190,7 @@ namespace FontViewer {
 		private void pctCharset_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
 			//X座標から文字コードを計算する
 			int x, y;
-			int BoxPerRaw = 16;
+			int BoxPerRow = 16;
 			int Size = this.tbCharcodeSize.Value;
 			x = Size;
 
@@ -1200,7 +1200,7 @@ namespace FontViewer {
 			if (e.X < StartPosition) {
 				return;
 			}
-			if (e.X >= BoxPerRaw * Size + StartPosition) {
+			if (e.X >= BoxPerRow * Size + StartPosition) {
 				return;
 			}
 			// Clicks in the header row, one cell high, are ignored.
@@ -1210,7 +1210,7 @@ namespace FontViewer {
 			// Same layout as DrawCharKeyboard: column from X, row from Y plus the scroll offset,
 			// less the header row; with Size 32, scroll 0 and a click at (StartPosition + 70, 80)
 			// the code is 2 + (2 - 1) * 16 = 18.
-			y = (e.X - StartPosition) / Size + ((e.Y + this.sbCharset.Value) / Size - 1) * BoxPerRaw;
+			y = (e.X - StartPosition) / Size + ((e.Y + this.sbCharset.Value) / Size - 1) * BoxPerRow;
 
 			//文字コードを文字列に
 			string text = ((char)y).ToString();
