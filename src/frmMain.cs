@@ -703,8 +703,7 @@ namespace FontViewer {
 				return;
 			}
 			e.DrawBackground();
-			Brush itemBrush = null;
-			itemBrush = new SolidBrush(e.ForeColor);
+			Brush itemBrush = new SolidBrush(e.ForeColor);
 			string text = ((ListBox)sender).Items[e.Index].ToString();
 			Font font = new Font(text, 16.0f);
 			e.Graphics.DrawString(text, e.Font, itemBrush, e.Bounds);
@@ -838,8 +837,7 @@ namespace FontViewer {
 				//シフトで移動中はリサイズしない
 				return;
 			}
-			Font TextBoxFont = new Font(this.lstFontName.Text, this.trbFontSize.Value);
-			this.txtBoxView.Font = TextBoxFont;
+			this.txtBoxView.Font = new Font(this.lstFontName.Text, this.trbFontSize.Value);
 		}
 
 		private void cmbFontType_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -851,8 +849,7 @@ namespace FontViewer {
 				return;
 			}
 			e.DrawBackground();
-			Brush itemBrush = null;
-			itemBrush = new SolidBrush(e.ForeColor);
+			Brush itemBrush = new SolidBrush(e.ForeColor);
 			string text = ((ListBox)sender).Items[e.Index].ToString();
 			Font font = new Font(text, 16.0f);
 			e.Graphics.DrawString(text, e.Font, itemBrush, e.Bounds);
@@ -1103,7 +1100,7 @@ namespace FontViewer {
 				g.DrawLine(new Pen(SystemColors.ControlLightLight, 1), x, y + Size - 1, x + Size - 1, y + Size - 1);
 			}
 			string text = ((char)num).ToString();
-			g.DrawString(text, new Font(this.lstFontName.Text, (int)(Size / 2)), SystemBrushes.ControlText, new PointF(x, y));
+			g.DrawString(text, new Font(this.lstFontName.Text, Size / 2), SystemBrushes.ControlText, new PointF(x, y));
 		}
 
 
@@ -1116,11 +1113,11 @@ namespace FontViewer {
 			int RowsPerScreen = height / Size + 1;
 			// The scroll bar value is a pixel offset, not a code: with Size 32 and value 100 the
 			// first code row is 3 (codes from 0x30) and every row is lifted by 4 pixels.
-			i = (int)(this.sbCharset.Value / Size);
+			i = this.sbCharset.Value / Size;
 			CharCodeOffsetMod = this.sbCharset.Value % Size;
 			// The left margin is wide enough for a four-digit hex label such as "E0FF", and
 			// pctCharset_MouseDown measures the same string so clicks and cells line up.
-			int StartPosition = System.Windows.Forms.TextRenderer.MeasureText("E0FF", new Font(this.Font.Name, (int)(Size / 2))).Width;
+			int StartPosition = System.Windows.Forms.TextRenderer.MeasureText("E0FF", new Font(this.Font.Name, Size / 2)).Width;
 
 			x = 0;
 			y = 0;
@@ -1139,11 +1136,11 @@ namespace FontViewer {
 				if (i * BoxPerRow + (y - 1) * BoxPerRow > 0xFFFF) {
 					break;
 				}
-				g.DrawString(Convert.ToString(i * BoxPerRow + (y - 1) * BoxPerRow, 16).ToUpper(), new Font(this.Font.Name, (int)(Size / 2)), SystemBrushes.HighlightText, new PointF(0, y * Size - CharCodeOffsetMod));
+				g.DrawString(Convert.ToString(i * BoxPerRow + (y - 1) * BoxPerRow, 16).ToUpper(), new Font(this.Font.Name, Size / 2), SystemBrushes.HighlightText, new PointF(0, y * Size - CharCodeOffsetMod));
 			}
 			g.FillRectangle(SystemBrushes.Highlight, new Rectangle(0, 0, Size * 16 + StartPosition, Size));
 			for (x = 0; x < 16; x++) {
-				g.DrawString(Convert.ToString(x, 16).ToUpper(), new Font(this.Font.Name, (int)(Size / 2)), SystemBrushes.HighlightText, new PointF(x * Size + StartPosition, 0));
+				g.DrawString(Convert.ToString(x, 16).ToUpper(), new Font(this.Font.Name, Size / 2), SystemBrushes.HighlightText, new PointF(x * Size + StartPosition, 0));
 			}
 		}
 
@@ -1189,12 +1186,11 @@ namespace FontViewer {
 
 		private void pctCharset_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
 			//X座標から文字コードを計算する
-			int x, y;
+			int code;
 			int BoxPerRow = 16;
 			int Size = this.tbCharcodeSize.Value;
-			x = Size;
 
-			int StartPosition = System.Windows.Forms.TextRenderer.MeasureText("E0FF", new Font(this.Font.Name, (int)(Size / 2))).Width;
+			int StartPosition = System.Windows.Forms.TextRenderer.MeasureText("E0FF", new Font(this.Font.Name, Size / 2)).Width;
 
 			//16より大きかったら無視
 			if (e.X < StartPosition) {
@@ -1204,16 +1200,16 @@ namespace FontViewer {
 				return;
 			}
 			// Clicks in the header row, one cell high, are ignored.
-			if (e.Y < x) {
+			if (e.Y < Size) {
 				return;
 			}
 			// Same layout as DrawCharKeyboard: column from X, row from Y plus the scroll offset,
 			// less the header row; with Size 32, scroll 0 and a click at (StartPosition + 70, 80)
 			// the code is 2 + (2 - 1) * 16 = 18.
-			y = (e.X - StartPosition) / Size + ((e.Y + this.sbCharset.Value) / Size - 1) * BoxPerRow;
+			code = (e.X - StartPosition) / Size + ((e.Y + this.sbCharset.Value) / Size - 1) * BoxPerRow;
 
 			//文字コードを文字列に
-			string text = ((char)y).ToString();
+			string text = ((char)code).ToString();
 			
 			this.txtCharsetPreview.SelectedText = text;
 		}
@@ -1258,8 +1254,7 @@ namespace FontViewer {
 
 		private void toolStripFontViewer_Click(object sender, System.EventArgs e) {
 
-			Microsoft.Win32.RegistryKey regkey;
-			regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts\", false);
+			Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts\", false);
 			//レジストリにアクセスしてフォントファイルのフルパスを探す
 
 			if (regkey == null) {
@@ -1325,7 +1320,7 @@ namespace FontViewer {
 			if (this.sbCharset.Value > this.sbCharset.Maximum) {
 				this.sbCharset.Value = this.sbCharset.Maximum;
 			}
-			this.txtCharsetPreview.Font = new Font(this.txtCharsetPreview.Font.FontFamily, (int)(this.tbCharcodeSize.Value));
+			this.txtCharsetPreview.Font = new Font(this.txtCharsetPreview.Font.FontFamily, this.tbCharcodeSize.Value);
 			tabCharset_Resize(sender, e);
 		}
 
