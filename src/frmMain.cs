@@ -1138,8 +1138,8 @@ namespace FontViewer {
 				}
 				g.DrawString(Convert.ToString(i * BoxPerRow + (y - 1) * BoxPerRow, 16).ToUpper(), new Font(this.Font.Name, Size / 2), SystemBrushes.HighlightText, new PointF(0, y * Size - CharCodeOffsetMod));
 			}
-			g.FillRectangle(SystemBrushes.Highlight, new Rectangle(0, 0, Size * 16 + StartPosition, Size));
-			for (x = 0; x < 16; x++) {
+			g.FillRectangle(SystemBrushes.Highlight, new Rectangle(0, 0, Size * BoxPerRow + StartPosition, Size));
+			for (x = 0; x < BoxPerRow; x++) {
 				g.DrawString(Convert.ToString(x, 16).ToUpper(), new Font(this.Font.Name, Size / 2), SystemBrushes.HighlightText, new PointF(x * Size + StartPosition, 0));
 			}
 		}
